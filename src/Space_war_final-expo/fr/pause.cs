@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class pause : MonoBehaviour {
+	 public GameObject inst;
+	 public GameObject hand;
+	 public GameObject paus;
+
+
+	public static bool check = false;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	void OnMouseDown(){
+		if (check == false) {
+					inst.gameObject.SetActive (true);
+					hand.gameObject.SetActive (true);
+					check = true;
+					Time.timeScale = 0;
+		} else {
+					inst.gameObject.SetActive (false);
+					hand.gameObject.SetActive (false);
+					paus.gameObject.SetActive (false);
+					check = false;
+					Time.timeScale = 1;
+		}
+	}
+	
+}
