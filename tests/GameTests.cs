@@ -64,6 +64,15 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void AttackersSpeedUpEveryTenSeconds() {
+		Ship();
+		Frames(41);
+		Assert.Equal(7, attack.speed);
+		Frames(40);
+		Assert.Equal(12, attack.speed);
+	}
+
+	[Fact]
 	public void OnlyEnemiesScore() {
 		var ship = Ship();
 		Touch(ship, "Enemy");

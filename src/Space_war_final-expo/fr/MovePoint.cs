@@ -33,6 +33,7 @@ public class MovePoint : MonoBehaviour {
 
 		Instantiate (trail, transform.position, transform.rotation);
 
+		time = Time.timeSinceLevelLoad;
 		if (time > oldtime) {
 			attack.speed = attack.speed+5;
 			oldtime = oldtime + 10f;
