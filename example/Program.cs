@@ -23,6 +23,7 @@ waves.spawnWait = 0.5f;
 var ship = Make<MovePoint>("Player");
 ship.trail = Prefab("trail", typeof(destroyOnTime));
 ship.scoreBoard = Make<Text>();
+ship.ins = new GameObject("instructions");
 Make<pause>();
 new GameObject("background", typeof(Bg), typeof(Renderer));
 var coin = Make<destroyCoins>();
