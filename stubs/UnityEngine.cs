@@ -81,7 +81,8 @@ public class Component {
 
 	public static void Destroy(GameObject g, float t = 0) {
 		g.dieAt = Time.time + t;
-		Engine.scene.RemoveAll(o => o.dieAt <= Time.time);
+		if (t <= 0)
+			Engine.scene.Remove(g);
 	}
 
 	public static void DontDestroyOnLoad(GameObject g) => g.kept = true;
