@@ -65,6 +65,7 @@ public class GameTests {
 
 	[Fact]
 	public void AttackersSpeedUpEveryTenSeconds() {
+		attack.speed = 12;
 		Ship();
 		Frames(41);
 		Assert.Equal(7, attack.speed);

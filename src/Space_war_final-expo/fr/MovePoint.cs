@@ -15,6 +15,7 @@ public class MovePoint : MonoBehaviour {
 	void Start()
 	{
 		score = 0;
+		attack.speed = 2f;
 		check = PlayerPrefs.GetInt ("highScore");
 		time = Time.timeSinceLevelLoad;
 		if(check > 0) {
