@@ -12,7 +12,7 @@ public class GameTests {
 		Time.timeScale = 1;
 		Time.timeSinceLevelLoad = 0;
 		Input.key = "";
-		Application.quit = pause.check = false;
+		Application.quit = pause.paused = false;
 		MovePoint.score = 0;
 		attack.speed = 2;
 	}
@@ -54,7 +54,7 @@ public class GameTests {
 		Assert.False(Screen.showCursor);
 		Send(ship, "OnMouseUp");
 		Assert.True(Screen.showCursor);
-		pause.check = true;
+		pause.paused = true;
 		Input.mousePosition = new Vector3();
 		Send(ship, "OnMouseDrag");
 		Assert.Equal(new Vector3(2, 3, 5), ship.transform.position);
@@ -191,7 +191,7 @@ public class GameTests {
 		var ship = Ship();
 		ship.ins = new("ins") { activeSelf = false };
 		Frames();
-		Assert.Equal((true, true, 0f), (ship.ins.activeSelf, pause.check, Time.timeScale));
+		Assert.Equal((true, true, 0f), (ship.ins.activeSelf, pause.paused, Time.timeScale));
 	}
 
 	[Fact]

@@ -21,7 +21,7 @@ public class MovePoint : MonoBehaviour {
 		if(check > 0) {
 			ins.gameObject.SetActive (true);
 			Time.timeScale = 0;
-			pause.check = true;
+			pause.paused = true;
 
 		}
 	}
@@ -42,7 +42,7 @@ public class MovePoint : MonoBehaviour {
 	}
 	
 	void OnMouseDrag () {
-		if(!pause.check) {
+		if(!pause.paused) {
 			Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			mousePos.z = gameObject.transform.position.z;
 			gameObject.transform.position = mousePos;

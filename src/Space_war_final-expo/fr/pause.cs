@@ -6,7 +6,7 @@ public class pause : MonoBehaviour {
 	 public GameObject paus;
 
 
-	public static bool check = false;
+	public static bool paused = false;
 
 	// Use this for initialization
 	void Start () {
@@ -14,16 +14,16 @@ public class pause : MonoBehaviour {
 	}
 
 	void OnMouseDown(){
-		if (check == false) {
+		if (paused == false) {
 					inst.gameObject.SetActive (true);
 					hand.gameObject.SetActive (true);
-					check = true;
+					paused = true;
 					Time.timeScale = 0;
 		} else {
 					inst.gameObject.SetActive (false);
 					hand.gameObject.SetActive (false);
 					paus.gameObject.SetActive (false);
-					check = false;
+					paused = false;
 					Time.timeScale = 1;
 		}
 	}
