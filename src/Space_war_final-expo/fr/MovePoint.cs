@@ -8,7 +8,7 @@ public class MovePoint : MonoBehaviour {
 	public static int score = 0;
 	public GameObject ins;
 	public Text scoreBoard;
-	public static int check;
+	public static int highScore;
 	private float time;
 	private float oldtime = 10f;
 
@@ -16,9 +16,9 @@ public class MovePoint : MonoBehaviour {
 	{
 		score = 0;
 		attack.speed = 2f;
-		check = PlayerPrefs.GetInt ("highScore");
+		highScore = PlayerPrefs.GetInt ("highScore");
 		time = Time.timeSinceLevelLoad;
-		if(check > 0) {
+		if(highScore > 0) {
 			ins.gameObject.SetActive (true);
 			Time.timeScale = 0;
 			pause.paused = true;
